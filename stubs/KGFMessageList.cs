@@ -1,0 +1,2 @@
+// Stands in for KGF's message list, which only src/KGFIValidator.cs names.
+public class KGFMessageList { }
