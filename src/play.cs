@@ -256,6 +256,7 @@ public class play : MonoBehaviour {
 }
 
 	private void game_finished(){
+		Time.timeScale = 1f;
 		Application.LoadLevel ("menu");
 		
 	}
