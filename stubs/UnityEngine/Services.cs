@@ -67,7 +67,6 @@ namespace UnityEngine
 	{
 		public Collision(GameObject other) { gameObject = other; }
 		public GameObject gameObject { get; }
-		public Transform transform => gameObject.transform;
 	}
 
 	public class Material
