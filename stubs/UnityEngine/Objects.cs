@@ -23,7 +23,7 @@ namespace UnityEngine
 			if (obj is GameObject go) go.Destroy();
 			else if (obj is Component c && !c.destroyed)
 			{
-				if (c is MonoBehaviour b && b.enabled && c.gameObject.activeInHierarchy) b.Call("OnDisable");
+				if (c is Behaviour b) b.enabled = false;
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 			}
@@ -87,10 +87,10 @@ namespace UnityEngine
 			foreach (var behaviour in GetComponents<MonoBehaviour>())
 			{
 				if (active) behaviour.Wake();
-				else if (behaviour.enabled)
+				else
 				{
 					Engine.StopCoroutines(behaviour);
-					behaviour.Call("OnDisable");
+					if (behaviour.enabled) behaviour.Call("OnDisable");
 				}
 			}
 			foreach (var child in transform.children.ToArray())
