@@ -67,7 +67,7 @@ public static class Program
 	}
 
 	// The first live object of that name, active or not.
-	static GameObject Find(string name) => Engine.objects.Find(o => o.name == name) ?? throw new ArgumentException("no object " + name);
+	public static GameObject Find(string name) => Engine.objects.Find(o => o.name == name) ?? throw new ArgumentException("no object " + name);
 
 	static void Show(GameObject obj)
 	{

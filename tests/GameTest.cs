@@ -31,7 +31,7 @@ public abstract class GameTest
 		foreach (var command in commands) Program.Execute(command);
 	}
 
-	protected static GameObject Get(string name) => Engine.objects.Find(o => o.name == name);
+	protected static GameObject Get(string name) => Program.Find(name);
 	protected static Transform At(string name) => Get(name).transform;
 	protected static string Position(string name) => At(name).position.ToString();
 	protected static float Alpha(string name) => Get(name).GetComponent<UnityEngine.UI.Image>().color.a;
