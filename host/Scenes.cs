@@ -68,6 +68,7 @@ public static class Scenes
 			Place("Ok" + i, 0, -4.34f, 0, panel);
 			picker.locks[i] = Place("lock" + i, 0, 0.5f, 0, panel);
 			picker.locks[i].SetActive(false);
+			panel.SetActive(false);
 		}
 		picker.loadingMenu = Place("loadingMenu", 0, 0);
 		picker.filling = Place("filling", 0, -2, 0, picker.loadingMenu);

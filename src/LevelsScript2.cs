@@ -50,6 +50,7 @@ public class LevelsScript2 : MonoBehaviour
 				// Sends the panel just before the selected one off screen, with the same animation
 				// as a left/right slide away.
 				int a = rightCounter - 1;
+				Levels[a].SetActive(true);
 				
 				iTween.MoveTo(GameObject.Find("screen" + a),iTween.Hash("x",6.56f,"time",0.5f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.easeInQuart));
 				iTween.RotateTo(GameObject.Find("screen" + a),iTween.Hash("x",0f,"y",0f,"z",-1440f,"time",1f,"delay",0f,"islocal",true,"easetype",iTween.EaseType.easeInQuart));
