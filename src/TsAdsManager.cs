@@ -121,9 +121,10 @@ public class TsAdsManager : MonoBehaviour
 
     public static void ShowAdmobInterstitial()
     {
-        // interstitial is set only in Start's initialization; calling this earlier throws a
-        // NullReferenceException.
+        // interstitial is first set in Start's initialization; calling this earlier throws a
+        // NullReferenceException. A shown interstitial is spent, so the next one is loaded.
         interstitial.Show();
+        InitializeAdmobInterstitial();
     }
 
     private static AdRequest createAdRequest()

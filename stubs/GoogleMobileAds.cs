@@ -58,9 +58,12 @@ namespace GoogleMobileAds.Api
 			Console.WriteLine($"AdMob interstitial {adUnitId}: loaded, {request}");
 		}
 
+		// A loaded interstitial shows once; it must be loaded again before it can show again.
 		public void Show()
 		{
-			if (loaded) Console.WriteLine($"AdMob interstitial {adUnitId}: shown");
+			if (!loaded) return;
+			loaded = false;
+			Console.WriteLine($"AdMob interstitial {adUnitId}: shown");
 		}
 	}
 

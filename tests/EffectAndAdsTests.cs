@@ -75,6 +75,7 @@ public class EffectAndAdsTests : GameTest
 			Run("send TsAdsManager " + call);
 		Assert.Equal(new[] {
 			"AdMob interstitial ca-app-pub-0000000000000000/1000000002: shown",
+			"AdMob interstitial ca-app-pub-0000000000000000/1000000002: loaded, tagged child-directed: False",
 			"AdMob banner ca-app-pub-0000000000000000/1000000001 at Bottom: hidden",
 			"AdMob banner ca-app-pub-0000000000000000/1000000001 at Bottom: shown",
 			"Unity ad shown",
@@ -90,7 +91,7 @@ public class EffectAndAdsTests : GameTest
 		Run("wait 0.1");
 		ClearOutput();
 		Run("send TsAdsManager ShowUnityAd");
-		Assert.Equal(new[] { "AdMob interstitial ca-app-pub-0000000000000000/1000000002: shown" }, Lines());
+		Assert.Equal(new[] { "AdMob interstitial ca-app-pub-0000000000000000/1000000002: shown", "AdMob interstitial ca-app-pub-0000000000000000/1000000002: loaded, tagged child-directed: False" }, Lines());
 	}
 
 	[Fact]
