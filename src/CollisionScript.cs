@@ -70,6 +70,7 @@ public class CollisionScript : MonoBehaviour {
 				if(!collided  && !game_over  && !paus){
 				MonoBehaviour.print("level 2 collision occured");
 				car.GetComponent<Rigidbody>().isKinematic=true;
+				level_completed=true;
 				start_fading();
 				Invoke("afterCollision",1f);
 			}
@@ -97,6 +98,7 @@ public class CollisionScript : MonoBehaviour {
 							MonoBehaviour.print("level 4 2nd collision occured");
 							parkingPoint.SetActive(false);
 							car.GetComponent<Rigidbody>().isKinematic=true;
+							level_completed=true;
 							start_fading();
 							Invoke("afterCollision", 1f);
 							}
@@ -144,6 +146,7 @@ if(other.transform.name == "intermediate"  && level==6)
 							MonoBehaviour.print("level 6 4th collision occured");
 							parkingPoint.SetActive(false);
 							car.GetComponent<Rigidbody>().isKinematic=true;
+							level_completed=true;
 							start_fading();
 							Invoke("afterCollision", 1f);
 						}

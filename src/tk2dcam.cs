@@ -49,6 +49,7 @@ public class tk2dcam : MonoBehaviour {
 		}
 		// Example: count 95.4 gives minutes 1 and seconds 35, displayed as "01:35".
 		count -= Time.deltaTime;
+		if (count < 0) count = 0;
 		var minutes = Mathf.FloorToInt (count / 60);
 		var seconds = Mathf.FloorToInt (count % 60);
 		timer.text = string.Format("{0:00}:{1:00}", minutes, seconds);
