@@ -11,7 +11,7 @@ public class EffectAndAdsTests : GameTest
 	static List<float> Watch(float seconds, Func<float> read)
 	{
 		var seen = new List<float>();
-		for (int i = (int)(seconds * 30); i > 0; i--)
+		for (int i = (int)Math.Round(seconds / Engine.frameLength); i > 0; i--)
 		{
 			Engine.Frame();
 			seen.Add(read());
