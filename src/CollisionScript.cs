@@ -481,8 +481,7 @@ public void afterCollision(){
 					t3=0;
 					isAnim3started=false;
 					climbed=false;
-					int temp = PlayerPrefs.GetInt("levelConditions");
-					if(temp==5){
+					if(PlayerPrefs.GetInt("levelConditions")==5){
 						iTween.MoveTo(GameObject.Find("level_complete_screen"), iTween.Hash("y", 0f, "time", 0.5 , "delay", 0.5,"easetype", iTween.EaseType.linear, "oncomplete" , "chartAdd", "oncompletetarget", this.gameObject));
 					}
 					

@@ -25,8 +25,7 @@ public class Drag : MonoBehaviour {
 
 	void OnMouseDrag () 
 	{
-		Vector3 temp = new Vector3(Input.mousePosition.x, Input.mousePosition.y,screenPoint.z);
-		Vector3 cursorPosition = Camera.main.ScreenToWorldPoint (temp) + offset;
+		Vector3 cursorPosition = Camera.main.ScreenToWorldPoint (new Vector3(Input.mousePosition.x, Input.mousePosition.y,screenPoint.z)) + offset;
 		// z is pinned to 0 so the object stays on the 2D plane.
 		gameObject.transform.position = new Vector3(cursorPosition.x, cursorPosition.y, 0);
 

@@ -169,18 +169,12 @@ public class TsAdsManager : MonoBehaviour
 
     public void InitializeUnityAds()
     {
-        string fullId = null;
-        fullId = AndroidUnityIDLoc;
-
         if (Advertisement.isSupported)
-            Advertisement.Initialize(fullId);
+            Advertisement.Initialize(AndroidUnityIDLoc);
     }
 
     public static void ShowUnityAd()
     {
-        string fullId = null;
-        fullId = AndroidUnityIDLoc;
-
         // When no Unity ad is ready, an AdMob interstitial is shown instead.
         if (Advertisement.IsReady())
         {

@@ -25,8 +25,7 @@ public class play : MonoBehaviour {
 		TsAdsManager.HideAdmob ();
 
 		// This placement is a fallback only; each level 1 to 8 below sets its own car position.
-		Vector3 start_bt_pos = new Vector3 (759, 0.0766f, 713.9f);
-		car.transform.position = start_bt_pos;
+		car.transform.position = new Vector3 (759, 0.0766f, 713.9f);
 		car.GetComponent<Rigidbody> ().isKinematic = true;
 		arrow.SetActive (false);
 		map.SetActive (false);
@@ -46,8 +45,7 @@ public class play : MonoBehaviour {
 		Debug.Log("Current level is " + cL) ;
 
 		if (cL == 1) {
-			Vector3 start_bt_pos1 = new Vector3 (207, 0.24f, 727);
-			car.transform.position = start_bt_pos1;
+			car.transform.position = new Vector3 (207, 0.24f, 727);
 			car.transform.rotation = Quaternion.Euler (0, 180, 0);
 			// Levels 1, 3 and 6 place the parking spot through localPosition. The other levels set
 			// its world position.
@@ -61,29 +59,25 @@ public class play : MonoBehaviour {
 		}
 
 		if (cL == 2) {
-			Vector3 start_bt_pos1 = new Vector3 (517f, 0.24f, 535f);
-			car.transform.position = start_bt_pos1;
+			car.transform.position = new Vector3 (517f, 0.24f, 535f);
 			car.transform.rotation = Quaternion.Euler (0, 90, 0);
 			parkingPoint.transform.position = new Vector3 (759, 1f, 387);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 0, 0);
 		}
 		if (cL == 3) {
-			Vector3 start_bt_pos1 = new Vector3 (759, 0.24f, 384f);
-			car.transform.position = start_bt_pos1;
+			car.transform.position = new Vector3 (759, 0.24f, 384f);
 			car.transform.rotation = Quaternion.Euler (0, 0, 0);
 			parkingPoint.transform.localPosition = new Vector3 (528.39f, 1f, 536.13f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0f, 90, 0);
 		}
 		if (cL == 4) {
-			Vector3 start_bt_pos1 = new Vector3 (517f, 0.24f, 535);
-			car.transform.position = start_bt_pos1;
+			car.transform.position = new Vector3 (517f, 0.24f, 535);
 			car.transform.rotation = Quaternion.Euler (0, 90, 0);
 			parkingPoint.transform.position = new Vector3 (323f, 1f, 457);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 180, 0);
 		}
 		if (cL == 5) {
-			Vector3 start_bt_pos1 = new Vector3 (760f, 0.9f, 374);
-			car.transform.position = start_bt_pos1;
+			car.transform.position = new Vector3 (760f, 0.9f, 374);
 			car.transform.rotation = Quaternion.Euler (0, 0, 0);
 			parkingPoint.transform.position = new Vector3 (438.86f, 1f, 607.32f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 0, 0);
@@ -91,22 +85,19 @@ public class play : MonoBehaviour {
 			arrow.SetActive (true);
 		}
 		if (cL == 6) {
-			Vector3 start_bt_pos1 = new Vector3 (437f, 0.24f, 569f);
-			car.transform.position = start_bt_pos1;
+			car.transform.position = new Vector3 (437f, 0.24f, 569f);
 			car.transform.rotation = Quaternion.Euler (0, 90, 0);
 			parkingPoint.transform.localPosition = new Vector3 (528.39f, 1f, 536.13f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0f, 90f, 0);
 		}
 		if (cL == 7) {
-			Vector3 start_bt_pos1 = new Vector3 (517f, 0.24f, 535f);
-			car.transform.position = start_bt_pos1;
+			car.transform.position = new Vector3 (517f, 0.24f, 535f);
 			car.transform.rotation = Quaternion.Euler (0, 90, 0);
 			parkingPoint.transform.position = new Vector3 (460f, 1f, 61f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 90, 0);
 		}
 		if (cL == 8) {
-			Vector3 start_bt_pos1 = new Vector3 (449, 0.24f, 62f);
-			car.transform.position = start_bt_pos1;
+			car.transform.position = new Vector3 (449, 0.24f, 62f);
 			car.transform.rotation = Quaternion.Euler (0, -90, 0);
 			parkingPoint.transform.position = new Vector3 (310f, 1f, 468f);
 			parkingPoint.transform.rotation = Quaternion.Euler (0, 0, 0);
@@ -205,7 +196,6 @@ public class play : MonoBehaviour {
 	private void start_level(){
 		Time.timeScale = 1f;
 		AudioListener.pause = false;
-		int cL = PlayerPrefs.GetInt ("levelConditions");
 		
 		
 		car.GetComponent<Rigidbody> ().isKinematic = false;
