@@ -39,7 +39,7 @@ public class CollisionScript : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		print("Trigger entered"+gameObject.name);
 		print("Other"+other.gameObject.name);
-		Vector3 temp11 = new Vector3(759,200,713.9f);
+		Vector3 carPosition = new Vector3(759,200,713.9f);
 		// The current level number picks which branch below handles the checkpoint; each branch
 		// also requires not collided, not game over and not paused.
 		int level = PlayerPrefs.GetInt("levelConditions");
@@ -213,13 +213,13 @@ if(other.transform.name == "intermediate"  && level==6)
 			MonoBehaviour.print("level 8 collision occured");
 				if(int_count==1){
 						car.GetComponent<Rigidbody>().isKinematic=true;
-						car.transform.position = temp11;
+						car.transform.position = carPosition;
 						car.transform.rotation = Quaternion.Euler(0,90,0);
 						parkingPoint.SetActive(false);
 				}
 				if(int_count==0){
 						car.GetComponent<Rigidbody>().isKinematic=true;
-						car.transform.position = temp11;
+						car.transform.position = carPosition;
 						car.transform.rotation = Quaternion.Euler(0,90,0);
 						parkingPoint.SetActive(false);
 						parkingPoint.transform.position = new Vector3(415.8f,1.87f,298.9f);

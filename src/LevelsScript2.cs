@@ -49,16 +49,16 @@ public class LevelsScript2 : MonoBehaviour
 	
 				// Sends the panel just before the selected one off screen, with the same animation
 				// as a left/right slide away.
-				int a = rightCounter - 1;
-				Levels[a].SetActive(true);
+				int previous = rightCounter - 1;
+				Levels[previous].SetActive(true);
 				
-				iTween.MoveTo(GameObject.Find("screen" + a),iTween.Hash("x",6.56f,"time",0.5f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.easeInQuart));
-				iTween.RotateTo(GameObject.Find("screen" + a),iTween.Hash("x",0f,"y",0f,"z",-1440f,"time",1f,"delay",0f,"islocal",true,"easetype",iTween.EaseType.easeInQuart));
+				iTween.MoveTo(GameObject.Find("screen" + previous),iTween.Hash("x",6.56f,"time",0.5f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.easeInQuart));
+				iTween.RotateTo(GameObject.Find("screen" + previous),iTween.Hash("x",0f,"y",0f,"z",-1440f,"time",1f,"delay",0f,"islocal",true,"easetype",iTween.EaseType.easeInQuart));
 				
-				iTween.MoveTo(GameObject.Find("story" + a),iTween.Hash("x",-10.23f,"time",0.5f, "delay", 0.1f, "islocal", true, "easetype", iTween.EaseType.easeInQuart));
-				iTween.MoveTo(GameObject.Find("Ok" + a),iTween.Hash("y",-4.34f,"time",0.5f, "delay", 0.1f, "islocal", true, "easetype", iTween.EaseType.easeInQuart));
+				iTween.MoveTo(GameObject.Find("story" + previous),iTween.Hash("x",-10.23f,"time",0.5f, "delay", 0.1f, "islocal", true, "easetype", iTween.EaseType.easeInQuart));
+				iTween.MoveTo(GameObject.Find("Ok" + previous),iTween.Hash("y",-4.34f,"time",0.5f, "delay", 0.1f, "islocal", true, "easetype", iTween.EaseType.easeInQuart));
 				
-				locks[a].SetActive(false);
+				locks[previous].SetActive(false);
 				
 			}
 			
