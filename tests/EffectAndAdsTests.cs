@@ -74,10 +74,10 @@ public class EffectAndAdsTests : GameTest
 		foreach (var call in new[] { "ShowAdmobInterstitial", "HideAdmob", "VisibleAdmob", "ShowUnityAd", "ShowChartboost", "RateUs", "LoadMoreFun" })
 			Run("send TsAdsManager " + call);
 		Assert.Equal(new[] {
-			"AdMob interstitial ca-app-pub-0000000000000000/1000000002: shown",
-			"AdMob interstitial ca-app-pub-0000000000000000/1000000002: loaded, tagged child-directed: False",
-			"AdMob banner ca-app-pub-0000000000000000/1000000001 at Bottom: hidden",
-			"AdMob banner ca-app-pub-0000000000000000/1000000001 at Bottom: shown",
+			Interstitial + "shown",
+			Interstitial + "loaded, tagged child-directed: False",
+			Banner + "hidden",
+			Banner + "shown",
 			"Unity ad shown",
 			"Chartboost interstitial shown at Default",
 			"OpenURL market://details?id=com.example.parking3d",
@@ -91,7 +91,7 @@ public class EffectAndAdsTests : GameTest
 		Run("wait 0.1");
 		ClearOutput();
 		Run("send TsAdsManager ShowUnityAd");
-		Assert.Equal(new[] { "AdMob interstitial ca-app-pub-0000000000000000/1000000002: shown", "AdMob interstitial ca-app-pub-0000000000000000/1000000002: loaded, tagged child-directed: False" }, Lines());
+		Assert.Equal(new[] { Interstitial + "shown", Interstitial + "loaded, tagged child-directed: False" }, Lines());
 	}
 
 	[Fact]

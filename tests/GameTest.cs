@@ -9,6 +9,10 @@ using Xunit;
 // Each test starts from a clean engine with the host's scenes and the menu loaded, as the host starts.
 public abstract class GameTest
 {
+	// The beginnings of the ad stand-ins' lines for the host's ad units.
+	protected const string Banner = "AdMob banner ca-app-pub-0000000000000000/1000000001 at Bottom: ";
+	protected const string Interstitial = "AdMob interstitial ca-app-pub-0000000000000000/1000000002: ";
+
 	readonly StringWriter output = new StringWriter();
 
 	protected GameTest()

@@ -63,7 +63,7 @@ public class LevelSelectionTests : GameTest
 		Run("send LevelSelection btnLevel 2");
 		Assert.Equal(2, PlayerPrefs.GetInt("levelConditions"));
 		Assert.True(Get("loadingMenu").activeSelf);
-		Assert.Equal(new[] { "AdMob interstitial ca-app-pub-0000000000000000/1000000002: shown", "AdMob interstitial ca-app-pub-0000000000000000/1000000002: loaded, tagged child-directed: False" }, Lines());
+		Assert.Equal(new[] { Interstitial + "shown", Interstitial + "loaded, tagged child-directed: False" }, Lines());
 		var widths = new List<float>();
 		for (Engine.Frame(); Engine.loadedScene == "levelselection"; Engine.Frame())
 			widths.Add(Get("filling").GetComponent<tk2dClippedSprite>().ClipRect.width);

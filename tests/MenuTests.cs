@@ -3,9 +3,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-	const string Banner = "AdMob banner ca-app-pub-0000000000000000/1000000001 at Bottom: ";
-	const string Interstitial = "AdMob interstitial ca-app-pub-0000000000000000/1000000002: ";
-
 	[Fact]
 	public void StartSetsUpTheAdsOnceAndKeepsOneBackgroundSound()
 	{

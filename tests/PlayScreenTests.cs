@@ -24,7 +24,7 @@ public class PlayScreenTests : GameTest
 		Assert.Equal(pointYaw, At("intermediate").eulerAngles.y);
 		for (int i = 1; i <= 8; i++) Assert.Equal(i == level, Get("hurdles" + i).activeSelf);
 		Assert.Equal(level == 5, Get("arrow").activeSelf);
-		Assert.Equal(new[] { "AdMob interstitial ca-app-pub-0000000000000000/1000000002: shown", "AdMob interstitial ca-app-pub-0000000000000000/1000000002: loaded, tagged child-directed: False", "AdMob banner ca-app-pub-0000000000000000/1000000001 at Bottom: hidden" }, Lines().TakeLast(3));
+		Assert.Equal(new[] { Interstitial + "shown", Interstitial + "loaded, tagged child-directed: False", Banner + "hidden" }, Lines().TakeLast(3));
 		Run("wait 0.2");
 		Assert.Equal(1, Alpha("Forward"));
 		Assert.Equal("(2.9, 2.5, 1.23)", Position("timer"));
@@ -176,7 +176,7 @@ public class PlayScreenTests : GameTest
 		Assert.Equal(level, PlayerPrefs.GetInt("levelConditions"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(x, At(moved).localPosition.x, 3);
-		Assert.Equal(button == "goto_menu", Lines().Contains("AdMob banner ca-app-pub-0000000000000000/1000000001 at Bottom: shown"));
+		Assert.Equal(button == "goto_menu", Lines().Contains(Banner + "shown"));
 	}
 
 	[Fact]
